@@ -14,7 +14,7 @@ namespace scandir
 
             // Opening the writer before the mode check creates or overwrites the output file even
             // when the mode matches no case, which leaves it empty.
-            var fileWriter = new StreamWriter(output_file_path);
+            using var fileWriter = new StreamWriter(output_file_path);
 
             if (args.Count() < 3) WriteFilesToFile(input_dir, fileWriter);
             else
